@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class MainAudioPlayer : MonoBehaviour {
+
+	public AudioClip[] audioClips;
+	
+	
+
+	/// <summary>
+	/// index must be inside audioClips. PlayOneShot lets overlapping sounds play together.
+	/// </summary>
+	public void PlaySound(int index) {
+		GetComponent<AudioSource>().PlayOneShot(audioClips[index]);
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class bomberman_grenadeDestroyer : MonoBehaviour {
+	void Start () {
+	}
+	
+
+	void Update () {
+	}
+}
