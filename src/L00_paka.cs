@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityStandardAssets.CrossPlatformInput;
-using CodeControl;
 using Rewired;
 
 /// <summary>

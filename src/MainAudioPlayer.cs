@@ -2,6 +2,8 @@ using UnityEngine;
 
 public class MainAudioPlayer : MonoBehaviour {
 
+	public enum Sounds { BUTTON, BUTTONNEW }
+
 	public AudioClip[] audioClips;
 	
 	
@@ -11,5 +13,9 @@ public class MainAudioPlayer : MonoBehaviour {
 	/// </summary>
 	public void PlaySound(int index) {
 		GetComponent<AudioSource>().PlayOneShot(audioClips[index]);
+	}
+
+	public void PlaySound(Sounds sound) {
+		PlaySound((int)sound);
 	}
 }

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class L18_puzzlePanelController : MonoBehaviour {
+	public bool isCombinationOK;
+}
