@@ -32,7 +32,7 @@ public class CameraToFollowObjectController : MonoBehaviour {
 			print("InputX:"+inputX);
 			print("InputY:"+inputY);
 		}
-		Vector3 move = new Vector3(speedX*Time.deltaTime*inputX,speedY*Time.deltaTime*inputY,transform.position.z);
+		Vector3 move = new Vector3(speedX*Time.deltaTime*inputX,speedY*Time.deltaTime*inputY,0);
 		transform.Translate(move);
 		
 		

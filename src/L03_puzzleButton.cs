@@ -16,12 +16,13 @@ public class L03_puzzleButton : MonoBehaviour {
 	
 	/// <summary>
 	/// Static, so it is shared by every button instance and counts pressed switches across all six.
+	/// It starts from 0 each time the buttons load.
 	/// </summary>
 	public static int numberOfPushedButtons;
 	
 	// Use this for initialization
 	void Start () {
-	
+		numberOfPushedButtons = 0;
 	}
 	
 	/// <summary>

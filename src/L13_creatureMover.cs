@@ -16,7 +16,7 @@ public class L13_creatureMover : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        transform.position = Vector2.MoveTowards(transform.position, new Vector2(transform.position.x*direction, transform.position.y), Time.deltaTime * speed); 
+        transform.position = Vector2.MoveTowards(transform.position, new Vector2(transform.position.x+direction, transform.position.y), Time.deltaTime * speed); 
     }
 
     void OnTriggerEnter2D(Collider2D other)

@@ -18,13 +18,13 @@ public class L15_slowGateController : MonoBehaviour {
 	void Awake () {
 		gateSpeed = gateSpeedUp;
 		targetPosition = gatePosA.localPosition;
-		lastPosY = Mathf.Abs (transform.localPosition.y);
+		lastPosY = transform.localPosition.y;
 	}
 
 	void Update () {
 		// The AudioSource is silenced on frames where the gate's y did not change.
 		positionDelta = Mathf.Abs (transform.localPosition.y - lastPosY);
-		lastPosY = Mathf.Abs (transform.localPosition.y);
+		lastPosY = transform.localPosition.y;
 		if (positionDelta == 0) {
 			GetComponent<AudioSource> ().volume = 0f;
 		} else {

@@ -51,8 +51,8 @@ public class startButton : MonoBehaviour {
 
 		// Resets saved progress to 0, which StartGame maps to the first level.
 		PlayerPrefs.SetInt ("aa21d725xw7a", 0);
-		// Clears creature0 through creature25; the count must match how many are stored.
-		for (int i = 0; i < 26; i++) {
+		// Clears creature1 through creature26, the keys SaveCreature writes.
+		for (int i = 1; i <= 26; i++) {
 			PlayerPrefs.SetInt ("creature" + i, 0);
 		}
 		Application.LoadLevel("LS_00-01");
