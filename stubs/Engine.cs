@@ -325,6 +325,7 @@ namespace UnityEngine
 			Input.Reset(); Rewired.ReInput.players.Reset();
 			UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.EndFrame();
 			PlayerPrefs.DeleteAll();
+			Random.Reset();
 			AudioListener.volume = 1f;
 			Social.reported.Clear();
 			Social.localUser = new LocalUser();

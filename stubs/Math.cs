@@ -239,6 +239,8 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random(1);
+		/// <summary>The same sequence after each EngineHost.Reset.</summary>
+		internal static void Reset() { rng = new System.Random(1); }
 		/// <summary>Max excluded.</summary>
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 		/// <summary>Max included.</summary>

@@ -100,7 +100,7 @@ namespace UnityEngine
 		public static void Click(Vector2 screenPoint) { mousePosition = screenPoint; mouseDown = true; }
 
 		internal static void EndFrame() { buttons.Clear(); keys.Clear(); mouseDown = false; }
-		internal static void Reset() { EndFrame(); axes.Clear(); acceleration = Vector3.zero; gyro = new Gyroscope(); }
+		internal static void Reset() { EndFrame(); axes.Clear(); mousePosition = acceleration = Vector3.zero; gyro = new Gyroscope(); }
 	}
 
 	public class LocalUser
