@@ -45,6 +45,13 @@ public abstract class GameTest
 		return c;
 	}
 
+	/// <summary>Moves the object there and runs one frame, so trigger contacts begin or end.</summary>
+	protected static void At(GameObject go, float x, float y = 0)
+	{
+		go.transform.position = new Vector3(x, y, 0);
+		EngineHost.Tick();
+	}
+
 	protected static AudioClip Clip(string name) { return new AudioClip { name = name }; }
 
 	/// <summary>The main camera with its shaker, at z -10.</summary>

@@ -5,8 +5,7 @@ public class Levels01to04Tests : GameTest
 {
 	static readonly Vector3 CamHome = new Vector3(0, 0, -10);
 
-	static void Move(GameObject g, float x, float y) { g.transform.position = new Vector3(x, y, 0); EngineHost.Tick(); }
-	static void Touch(GameObject g, float x, float y) { Move(g, 50, 50); Move(g, x, y); }
+	static void Touch(GameObject g, float x, float y) { At(g, 50, 50); At(g, x, y); }
 
 	[Fact]
 	public void J42_L01BreakableWall()
@@ -18,17 +17,17 @@ public class Levels01to04Tests : GameTest
 		var wall = Zone(w.AddComponent<L01_brokenableWall>(), 2, 2);
 		wall.tobySkeleton = skel; wall.square = square; wall.breakSound = Clip("break");
 		skel.SetFloat("Speed", 0.5f);
-		Move(toby, 0, 0);
+		At(toby, 0, 0);
 		Assert.True(anim.GetBool("isBreaking"));
 		skel.SetFloat("Speed", 0.1f); EngineHost.Tick();
 		Assert.False(anim.GetBool("isBreaking"));
 		skel.SetFloat("Speed", 0.5f);
-		Move(toby, 5, 0);
+		At(toby, 5, 0);
 		Assert.False(anim.GetBool("isBreaking"));
 		Assert.True(square.activeSelf);
-		Move(toby, 0, 0);
+		At(toby, 0, 0);
 		anim.Play("L01_brokeableWall_break");
-		Move(toby, 5, 0);
+		At(toby, 5, 0);
 		Assert.False(square.activeSelf);
 		w.SendMessage("PlayBreakSound"); EngineHost.Tick();
 		Assert.Same(wall.breakSound, audio.played[0]);
@@ -68,9 +67,9 @@ public class Levels01to04Tests : GameTest
 		Body("mole_body", 0); Body("mole_body", 3);
 		EngineHost.Tick();
 		Assert.False(fa.GetBool("bugsFly") || ma.GetBool("moleJump") || fs.isPlaying);
-		Move(toby, 0, 0);
+		At(toby, 0, 0);
 		Assert.True(fa.GetBool("bugsFly") && fs.isPlaying && !ma.GetBool("moleJump"));
-		Move(toby, 3, 0);
+		At(toby, 3, 0);
 		Assert.True(ma.GetBool("moleJump"));
 	}
 
@@ -82,7 +81,7 @@ public class Levels01to04Tests : GameTest
 		Zone(Add<L01_hintRingShowDelay>("hintTrigger")).hintRing = ring;
 		EngineHost.Run(30);
 		Assert.False(ring.activeSelf);
-		Move(toby, 0, 0); Move(toby, 10, 0);
+		At(toby, 0, 0); At(toby, 10, 0);
 		EngineHost.Run(19.8f);
 		Assert.False(ring.activeSelf);
 		EngineHost.Run(0.3f);
@@ -91,7 +90,7 @@ public class Levels01to04Tests : GameTest
 		iw.AddComponent<L01_invisibleWall>().SendMessage("TurnWallOn");
 		Assert.True(col.enabled);
 		Zone(Add<L01_setObjectInactiveTrigger>("pathTrigger", 20)).objectToSetInactive = rock;
-		Move(toby, 20, 0);
+		At(toby, 20, 0);
 		Assert.False(rock.activeSelf);
 	}
 
@@ -105,7 +104,7 @@ public class Levels01to04Tests : GameTest
 		var attack = Zone(t.AddComponent<L02_carnivoreTriggerAttack>(), 2, 2);
 		attack.carnivoreAnimator = plant; attack.camShake = true; attack.camShakeDelay = 0.5f; attack.camShakeStrength = 0.05f;
 		Zone(Add<L02_carnivoreTobyMoveAway>("mouth", 5));
-		Move(toby, 0, 0);
+		At(toby, 0, 0);
 		Assert.True(plant.GetBool("attack"));
 		EngineHost.Run(0.65f);
 		Assert.Empty(audio.played);
@@ -115,14 +114,14 @@ public class Levels01to04Tests : GameTest
 		Assert.True(cam.transform.position == CamHome);
 		EngineHost.Run(0.1f);
 		Assert.False(cam.transform.position == CamHome);
-		Move(toby, 10, 0); plant.ResetTrigger("attack");
-		Move(mole, 0, 0);
+		At(toby, 10, 0); plant.ResetTrigger("attack");
+		At(mole, 0, 0);
 		Assert.True(plant.GetBool("attack"));
 		EngineHost.Run(1);
 		Assert.Equal(2, audio.played.Count);
-		Move(toby, 0, 0); EngineHost.Run(1);
+		At(toby, 0, 0); EngineHost.Run(1);
 		Assert.Equal(2, audio.played.Count);
-		Move(toby, 5, 0);
+		At(toby, 5, 0);
 		Assert.Equal(new Vector3(5, 100, 0), toby.transform.position);
 	}
 
@@ -157,7 +156,7 @@ public class Levels01to04Tests : GameTest
 		Assert.False(cam.transform.position == CamHome);
 		s2.clip = Clip("dig"); s2.loop = true;
 		var mole2 = Zone(m2.AddComponent<L02_mole02Controller>()); mole2.moleRun = Clip("moleRun");
-		Move(toby, 10, 0);
+		At(toby, 10, 0);
 		Assert.True(a2.GetBool("runAway") && s2.isPlaying && !s2.loop);
 		Assert.Same(mole2.moleRun, s2.played[s2.played.Count - 1]);
 	}
@@ -246,9 +245,9 @@ public class Levels01to04Tests : GameTest
 		Assert.True(cog.isKinematic && push.activeSelf == false);
 		EngineHost.Run(0.1f);
 		Assert.True(!cog.isKinematic && cog.transform.parent == null && cog.GetComponent<CircleCollider2D>().enabled && push.activeSelf);
-		Move(toby, 2, -5);
+		At(toby, 2, -5);
 		Assert.True(skel.GetBool("isPushing"));
-		Move(toby, 50, 50);
+		At(toby, 50, 50);
 		Assert.False(skel.GetBool("isPushing"));
 	}
 

@@ -17,7 +17,6 @@ public class Levels04to07Tests : GameTest
 	static float Y(Component c) { return c.transform.position.y; }
 	static void Run(float seconds) { EngineHost.Run(seconds); }
 	static void Tick(int frames = 1) { EngineHost.Tick(frames); }
-	static void At(GameObject g, float x, float y = 0) { g.transform.position = new Vector3(x, y); Tick(); }
 
 	static AudioSource Sfx(params string[] clips)
 	{
