@@ -64,7 +64,6 @@ namespace UnityEngine
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -109,17 +108,14 @@ namespace UnityEngine
 			return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
 		}
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+		/// <summary>On this object or its children, active ones only.</summary>
 		public T GetComponentInChildren<T>()
 		{
-			return GetComponentsInChildren<T>().FirstOrDefault();
-		}
-		public T[] GetComponentsInChildren<T>()
-		{
-			var list = new List<T>();
-			if (!activeInHierarchy) return list.ToArray();
-			list.AddRange(components.Where(c => !c.destroyed).OfType<T>());
-			foreach (Transform child in transform) list.AddRange(child.gameObject.GetComponentsInChildren<T>());
-			return list.ToArray();
+			if (!activeInHierarchy) return default(T);
+			T found = GetComponent<T>();
+			foreach (Transform child in transform)
+				if (found == null) found = child.gameObject.GetComponentInChildren<T>();
+			return found;
 		}
 
 		public static GameObject Find(string name)
@@ -143,7 +139,6 @@ namespace UnityEngine
 		public bool CompareTag(string t) { return go.tag == t; }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
 		public void SendMessage(string methodName) { go.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
@@ -153,7 +148,6 @@ namespace UnityEngine
 	public class Behaviour : Component
 	{
 		public bool enabled = true;
-		public bool isActiveAndEnabled { get { return enabled && go.activeInHierarchy; } }
 	}
 
 	public class YieldInstruction { }
@@ -172,9 +166,7 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) { EngineHost.AddInvoke(this, methodName, time, -1f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineHost.AddInvoke(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { EngineHost.invokes.RemoveAll(i => i.script == this); }
 		public void CancelInvoke(string methodName) { EngineHost.invokes.RemoveAll(i => i.script == this && i.method == methodName); }
-		public bool IsInvoking() { return EngineHost.invokes.Any(i => i.script == this); }
 		public bool IsInvoking(string methodName) { return EngineHost.invokes.Any(i => i.script == this && i.method == methodName); }
 
 		public Coroutine StartCoroutine(IEnumerator routine)
@@ -268,7 +260,6 @@ namespace UnityEngine
 		public void Translate(Vector3 translation) { position += TransformDirection(translation); }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 		public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 	}
 
 	/// <summary>The host's side of the stand-in: it runs the frames and owns the engine's state.</summary>

@@ -31,7 +31,6 @@ namespace UnityEngine
 	}
 
 	public class Material { public Color color = Color.white; }
-	public class Sprite : Object { }
 	public class Texture : Object { }
 	public class Texture2D : Texture { }
 
@@ -40,13 +39,12 @@ namespace UnityEngine
 		public bool enabled = true;
 		public int sortingOrder;
 		Material shared;
-		public Material material { get { return shared ?? (shared = new Material()); } set { shared = value; } }
+		public Material material { get { return shared ?? (shared = new Material()); } }
 	}
 
 	public class SpriteRenderer : Renderer
 	{
 		public Color color = Color.white;
-		public Sprite sprite;
 	}
 
 	public static class GUI

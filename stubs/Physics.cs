@@ -44,7 +44,7 @@ namespace UnityEngine
 
 	public class BoxCollider2D : Collider2D
 	{
-		public Vector2 size = Vector2.one;
+		public Vector2 size = new Vector2(1, 1);
 		internal override Vector2 half
 		{
 			get { Vector3 s = transform.lossyScale; return new Vector2(Math.Abs(size.x * s.x) / 2, Math.Abs(size.y * s.y) / 2); }
@@ -107,7 +107,7 @@ namespace UnityEngine
 				if (!body.isKinematic)
 				{
 					body.transform.position += (Vector3)(body.velocity * dt);
-					body.transform.Rotate(0f, 0f, body.angularVelocity * dt);
+					body.transform.Rotate(new Vector3(0f, 0f, body.angularVelocity * dt));
 				}
 
 			List<Collider2D> live = Live().ToList();
