@@ -35,12 +35,6 @@ namespace UnityEngine
 			go.transform.root.gameObject.keepOnLoad = true;
 		}
 
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			Transform t = EngineHost.RootOf(original).transform;
-			return Instantiate(original, t.position, t.rotation);
-		}
-
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
 			GameObject source = EngineHost.RootOf(original);
@@ -187,23 +181,20 @@ namespace UnityEngine
 		public Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
 
+		/// <summary>Setting it keeps the world position, rotation and scale.</summary>
 		public Transform parent
 		{
 			get { return parentT; }
-			set { SetParent(value); }
-		}
-		public void SetParent(Transform p, bool worldPositionStays = true)
-		{
-			Vector3 pos = position, scale = lossyScale;
-			Quaternion rot = rotation;
-			if (!ReferenceEquals(parentT, null)) parentT.children.Remove(this);
-			parentT = p;
-			if (!ReferenceEquals(p, null)) p.children.Add(this);
-			if (worldPositionStays)
+			set
 			{
+				Vector3 pos = position, scale = lossyScale;
+				Quaternion rot = rotation;
+				if (!ReferenceEquals(parentT, null)) parentT.children.Remove(this);
+				parentT = value;
+				if (!ReferenceEquals(value, null)) value.children.Add(this);
 				position = pos;
 				rotation = rot;
-				Vector3 ps = ReferenceEquals(p, null) ? Vector3.one : p.lossyScale;
+				Vector3 ps = ReferenceEquals(value, null) ? Vector3.one : value.lossyScale;
 				localScale = new Vector3(scale.x / ps.x, scale.y / ps.y, scale.z / ps.z);
 			}
 		}
@@ -251,10 +242,8 @@ namespace UnityEngine
 			get { return ReferenceEquals(parentT, null) ? localScale : Vector3.Scale(parentT.lossyScale, localScale); }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		/// <summary>In the transform's own space.</summary>
 		public void Translate(Vector3 translation) { position += TransformDirection(translation); }

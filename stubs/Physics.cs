@@ -32,9 +32,9 @@ namespace UnityEngine
 		{
 			get
 			{
-				for (Transform t = transform; !ReferenceEquals(t, null); t = t.parent)
-					if (t.GetComponent<Rigidbody2D>() != null) return t.GetComponent<Rigidbody2D>();
-				return null;
+				Rigidbody2D body = null;
+				for (Transform t = transform; body == null && !ReferenceEquals(t, null); t = t.parent) body = t.GetComponent<Rigidbody2D>();
+				return body;
 			}
 		}
 		internal Vector2 center { get { return transform.TransformPoint(offset); } }
@@ -65,7 +65,7 @@ namespace UnityEngine
 		public static Vector2 gravity = new Vector2(0f, -9.81f);
 		internal static readonly HashSet<Tuple<Collider2D, Collider2D>> contacts = new HashSet<Tuple<Collider2D, Collider2D>>();
 
-		static IEnumerable<Collider2D> Live()
+		static List<Collider2D> Live()
 		{
 			return EngineHost.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components)
 				.OfType<Collider2D>().Where(c => c.enabled && !c.destroyed).ToList();
@@ -110,7 +110,7 @@ namespace UnityEngine
 					body.transform.Rotate(new Vector3(0f, 0f, body.angularVelocity * dt));
 				}
 
-			List<Collider2D> live = Live().ToList();
+			List<Collider2D> live = Live();
 			var now = new HashSet<Tuple<Collider2D, Collider2D>>();
 			for (int i = 0; i < live.Count; i++)
 				for (int j = i + 1; j < live.Count; j++)
