@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class GamecenterController : MonoBehaviour {
 
-	void Start () {
+	void Awake () {
 		Social.localUser.Authenticate(success => print("Authenticated: " + success));
 	}
 

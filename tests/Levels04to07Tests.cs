@@ -44,6 +44,8 @@ public class Levels04to07Tests : GameTest
 		Assert.Equal(0f, Y(door));
 		Run(0.5f);
 		Assert.Equal(-2f, Y(rope.lano1), 3); Assert.Equal(3f, Y(door), 3);
+		Pull(1, 1.5f); // a sixth pull: the door stays open, with no second sound
+		Assert.Equal(3f, Y(door), 3); Assert.Single(door.GetComponent<AudioSource>().played);
 		door.SendMessage("OpenClose"); Run(0.5f);
 		Assert.Equal(0f, Y(door), 3);
 	}

@@ -265,7 +265,6 @@ public class Menu2Tests : GameTest
 	public void J11_EndScreensReturnToMenu()
 	{
 		Application.platform = RuntimePlatform.OSXPlayer;
-		Add<GamecenterController>("GamecenterController");
 		var end = Add<TheEndController>("TheEnd");
 		end._GMFading = Add<Fading>("_GM");
 		var sprite = end.gameObject.AddComponent<SpriteRenderer>();
@@ -279,12 +278,15 @@ public class Menu2Tests : GameTest
 		EngineHost.Run(1);
 		Assert.Equal("LS_00-00", Application.loadedLevelName);
 
-		Add<GamecenterController>("GamecenterController");
-		var about = Add<TheEndCredits>("about");
-		about.aboutScreen = true;
-		var good = Add<TheEndCredits>("goodEnd");
+		// As in a scene: the credits object comes before "GamecenterController", and both exist before any Awake.
+		var goodObject = Obj("goodEnd"); goodObject.SetActive(false);
+		var good = goodObject.AddComponent<TheEndCredits>();
 		good.goodEnd = good.goBackToMenuAfterDelay = true;
 		good.delay = 35; good.destroyDelay = 40;
+		Add<GamecenterController>("GamecenterController");
+		goodObject.SetActive(true);
+		var about = Add<TheEndCredits>("about");
+		about.aboutScreen = true;
 		Add<TheEndCredits>("badEnd").destroyDelay = 40;
 		EngineHost.Run(4.9f);
 		Assert.Equal(0f, about.transform.position.y);
