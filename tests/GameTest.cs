@@ -1,3 +1,4 @@
+using System.Linq;
 using Rewired;
 using UnityEngine;
 using Xunit;
@@ -45,14 +46,26 @@ public abstract class GameTest
 		return c;
 	}
 
-	/// <summary>Moves the object there and runs one frame, so trigger contacts begin or end.</summary>
-	protected static void At(GameObject go, float x, float y = 0)
+	/// <summary>Moves the object there and runs frames for the given seconds (one frame by default), so trigger contacts begin or end.</summary>
+	protected static void At(GameObject go, float x, float y = 0, float seconds = 0.02f)
 	{
 		go.transform.position = new Vector3(x, y, 0);
-		EngineHost.Tick();
+		EngineHost.Run(seconds);
 	}
 
+	/// <summary>An inactive "prefabs" object: what is built under it stays asleep, as a prefab does.</summary>
+	protected static GameObject Holder() { var h = Obj("prefabs"); h.SetActive(false); return h; }
+
 	protected static AudioClip Clip(string name) { return new AudioClip { name = name }; }
+
+	/// <summary>The shared "_MainAudioPlayer" with its AudioSource and clips of the given names.</summary>
+	protected static MainAudioPlayer AudioPlayer(params string[] clips)
+	{
+		var player = Add<MainAudioPlayer>("_MainAudioPlayer");
+		player.gameObject.AddComponent<AudioSource>();
+		player.audioClips = clips.Select(Clip).ToArray();
+		return player;
+	}
 
 	/// <summary>The main camera with its shaker, at z -10.</summary>
 	protected static Camera MainCamera(float x = 0, float y = 0)

@@ -18,11 +18,6 @@ public class Levels04to07Tests : GameTest
 	static void Run(float seconds) { EngineHost.Run(seconds); }
 	static void Tick(int frames = 1) { EngineHost.Tick(frames); }
 
-	static AudioSource Sfx(params string[] clips)
-	{
-		var m = Obj("_MainAudioPlayer").AddComponent<MainAudioPlayer>(); m.audioClips = clips.Select(Clip).ToArray(); return Snd(m);
-	}
-
 	[Fact]
 	public void J51_TankPullsLowerTheBucketDoorOpens()
 	{
@@ -84,7 +79,7 @@ public class Levels04to07Tests : GameTest
 		Run(1);
 		Assert.Equal(0f, Y(crusher)); Assert.Equal(new[] { hit, loop }, sound.played); Assert.True(sound.loop && !sound.isPlaying);
 
-		MainCamera(); var sfx = Sfx("a", "b", "crack");
+		MainCamera(); var sfx = AudioPlayer("a", "b", "crack").GetComponent<AudioSource>();
 		GameObject top = Obj("floorTop", 5), floor = Obj("floor", 5, 0, top.transform), plank = Obj("plank", 5, 0, floor.transform);
 		var anim = floor.AddComponent<Animator>(); var body = plank.AddComponent<Rigidbody2D>(); var box = plank.AddComponent<BoxCollider2D>(); body.isKinematic = true;
 		var check = Zone(floor.AddComponent<L04_stepOnChecker>(), 2);
@@ -140,7 +135,7 @@ public class Levels04to07Tests : GameTest
 	[Fact]
 	public void J56_TimedSwitchesOpenTheCeilingDoor()
 	{
-		MainCamera(); var sfx = Sfx("off", "on");
+		MainCamera(); var sfx = AudioPlayer("off", "on").GetComponent<AudioSource>();
 		L06_switch Switch(float x)
 		{
 			var go = Obj("switch", x); Obj("Button", x, 0, go.transform).AddComponent<SpriteRenderer>(); Snd(go.transform);
@@ -257,7 +252,7 @@ public class Levels04to07Tests : GameTest
 	[Fact]
 	public void J60_DriftingPlatforms()
 	{
-		GameObject prefabs = Obj("prefabs"); prefabs.SetActive(false);
+		GameObject prefabs = Holder();
 		var right = Add<L07_platformMover>("R", 0, 0, prefabs.transform); var left = Add<L07_platformMover>("L", 0, 0, prefabs.transform);
 		right.speed = left.speed = 2; left.directionRight = false;
 		var sp = Add<L07_platformSpawner>("spawner"); sp.L07_movingPlatformPrefab = right.transform; sp.L07_movingPlatform2Prefab = left.transform;

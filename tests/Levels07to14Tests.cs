@@ -7,7 +7,6 @@ public class Levels07to14Tests : GameTest
 	static void Near(float e, float a, float tol = 0.02f) { Assert.InRange(a, e - tol, e + tol); }
 	/// <summary>How far the shaker has pushed the main camera off its rest at (0,0).</summary>
 	static float CamOff() { Vector3 p = Camera.main.transform.position; return Mathf.Abs(p.x) + Mathf.Abs(p.y); }
-	static GameObject Holder() { var h = Obj("prefabs"); h.SetActive(false); return h; }
 
 	[Fact]
 	public void J61_SandstormWind()

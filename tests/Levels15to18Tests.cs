@@ -8,13 +8,7 @@ public class Levels15to18Tests : GameTest
 		return Add<AudioSource>(name, x, y, parent).gameObject.AddComponent<T>();
 	}
 
-	static MainAudioPlayer Sounds()
-	{
-		var p = Sounding<MainAudioPlayer>("_MainAudioPlayer");
-		p.audioClips = new AudioClip[8];
-		for (int i = 0; i < 8; i++) p.audioClips[i] = Clip("s" + i);
-		return p;
-	}
+	static MainAudioPlayer Sounds() { return AudioPlayer("s0", "s1", "s2", "s3", "s4", "s5", "s6", "s7"); }
 
 	static L16_cartController Cart(GameObject toby, float x)
 	{
@@ -323,8 +317,7 @@ public class Levels15to18Tests : GameTest
 	[Fact]
 	public void J86_L18Saws()
 	{
-		GameObject prefabs = Obj("prefabs");
-		prefabs.SetActive(false);
+		GameObject prefabs = Holder();
 		var saw = Add<L18_015_sawMover>("saw", 0, 0, prefabs.transform);
 		saw.moveSpeed = 2;
 		var a = Add<L18_sawSpawner>("sawSpawner", 10, 2);

@@ -151,9 +151,7 @@ public class Levels18to21Tests : GameTest
 		cut.cameraFollow.target = toby.transform;
 		cut.camSizer = Camera.main.gameObject.AddComponent<cameraSizer>();
 		cut.sawController = Add<Animator>("L21_saw", 0, 0, Obj("saw").transform).transform.parent.gameObject.AddComponent<L21_sawController>();
-		cut._mainAudioPlayer = Add<MainAudioPlayer>("_MainAudioPlayer");
-		cut._mainAudioPlayer.gameObject.AddComponent<AudioSource>();
-		cut._mainAudioPlayer.audioClips = new AudioClip[8];
+		cut._mainAudioPlayer = AudioPlayer(new string[8]);
 		cut._GMFading = GameObject.Find("_GM").GetComponent<Fading>();
 		cut._mainPlayerDontDestroy = Add<DontDestroyOnLoad>("player");
 		Wire(cut).isCutsceneTriggerActive = true;

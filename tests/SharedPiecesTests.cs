@@ -23,19 +23,7 @@ public class SharedPiecesTests : GameTest
 		return lever;
 	}
 
-	static void Go(GameObject toby, float x, float seconds = 0.02f)
-	{
-		toby.transform.position = new Vector3(x, 0);
-		EngineHost.Run(seconds);
-	}
-
-	static MainAudioPlayer Bank()
-	{
-		var bank = Add<MainAudioPlayer>("_MainAudioPlayer");
-		bank.gameObject.AddComponent<AudioSource>();
-		bank.audioClips = "button buttonNew collapse key 4 5 ram cartOut".Split(' ').Select(Clip).ToArray();
-		return bank;
-	}
+	static MainAudioPlayer Bank() { return AudioPlayer("button", "buttonNew", "collapse", "key", "4", "5", "ram", "cartOut"); }
 
 	static int Played(Component c) { return c.GetComponent<AudioSource>().played.Count; }
 
@@ -49,7 +37,7 @@ public class SharedPiecesTests : GameTest
 		l00.objectToControl = new[] { door.gameObject, door2.gameObject };
 		l00.messageToSend = new[] { "MoveUp", "MoveUp" };
 		Input.PressButton("USE");
-		Go(toby, 0);
+		At(toby, 0);
 		Assert.True(_GAME_SETTINGS.isPlayerAroundAnyButton);
 		Input.PressButton("USE"); // not armed yet
 		EngineHost.Tick();
@@ -66,7 +54,7 @@ public class SharedPiecesTests : GameTest
 
 		var l04 = Lever<L04_paka>(10, door.gameObject);
 		l04.isPakaActive = l04.isPakaForOneUse = true;
-		Go(toby, 10);
+		At(toby, 10);
 		for (int i = 0; i < 2; i++) { Input.PressButton("USE"); EngineHost.Run(1.5f); }
 		Assert.Equal(1, Played(l04));
 		Assert.Equal(6.3f, door.position.y, 3);
@@ -75,7 +63,7 @@ public class SharedPiecesTests : GameTest
 		_GAME_SETTINGS.touchControll = true;
 		var p03 = Lever<paka03Controller>(20, door.gameObject);
 		p03.isPakaActive = true;
-		Go(toby, 20);
+		At(toby, 20);
 		Input.PressButton("USE"); // keyboard is off in touch mode
 		EngineHost.Tick();
 		CrossPlatformInputManager.SetButtonDown("USE");
@@ -85,7 +73,7 @@ public class SharedPiecesTests : GameTest
 
 		var p04 = Lever<paka04Controller>(30, door.gameObject);
 		p04.isPakaActive = true;
-		Go(toby, 30);
+		At(toby, 30);
 		Pad.PressButton("Use");
 		EngineHost.Run(0.5f);
 		Assert.False(p04.isPakaActive);
@@ -101,7 +89,7 @@ public class SharedPiecesTests : GameTest
 		sw.message = "MoveUp";
 		sw.colorOn = Green;
 		sw.colorOff = Red;
-		Go(toby, 40);
+		At(toby, 40);
 		Pad.PressButton("Use");
 		EngineHost.Tick();
 		Assert.Equal(Green, sw.button.color);
@@ -111,7 +99,7 @@ public class SharedPiecesTests : GameTest
 		sw.isForOneUseOnly = true;
 		Pad.PressButton("Use");
 		EngineHost.Tick();
-		Go(toby, -5);
+		At(toby, -5);
 		Assert.False(sw.isSwitchOn);
 		Assert.Equal(3, Played(sw));
 		Assert.Equal(14.7f, door.position.y, 3);
@@ -139,11 +127,11 @@ public class SharedPiecesTests : GameTest
 		lck.greenColor = Green;
 		EngineHost.Tick();
 		Assert.Equal(Red, light.color);
-		Go(toby, 0);
+		At(toby, 0);
 		Assert.True(hand.gameObject.activeSelf);
 		Assert.False(key.activeSelf);
 		Assert.Equal("key", bank.GetComponent<AudioSource>().played.Single().name);
-		Go(toby, 5);
+		At(toby, 5);
 		Assert.False(hand.gameObject.activeSelf);
 		Assert.Equal("unlock", lck.GetComponent<AudioSource>().played.Single().name);
 		hand.gameObject.SetActive(true); // another key: the lock is open already
@@ -182,7 +170,7 @@ public class SharedPiecesTests : GameTest
 		call2.hintTouch = touch.gameObject;
 		Input.PressButton("USE");
 		EngineHost.Tick();
-		Go(toby, 0);
+		At(toby, 0);
 		Input.PressButton("USE");
 		EngineHost.Tick();
 		Pad.PressButton("Use");
@@ -190,14 +178,14 @@ public class SharedPiecesTests : GameTest
 		Assert.Equal(4.2f, door.position.y, 3);
 		Assert.Equal(new[] { "around", "push", "push" }, sound.played.Select(c => c.name));
 		Assert.False(shadow1.enabled);
-		Go(toby, 10);
+		At(toby, 10);
 		Assert.True(shadow1.enabled);
 		Assert.False(shadow2.enabled);
 		Assert.True(arrow.enabled && !touch.enabled);
 		Input.PressButton("ButtonDown");
 		EngineHost.Run(1);
 		Assert.Equal(3, lift.transform.position.y, 1);
-		Go(toby, -5);
+		At(toby, -5);
 		Assert.True(shadow2.enabled && !arrow.enabled);
 	}
 
@@ -218,13 +206,13 @@ public class SharedPiecesTests : GameTest
 		b2.positionB = Obj("B2", 10, 6);
 		b2.controledObject2 = Obj("lift2", 10, 2);
 		b2.speed = 5;
-		Go(toby, 0, 1);
+		At(toby, 0, 0, 1);
 		Assert.Equal(2, b1.controledObject.transform.position.y, 1);
 		Assert.False(shadow1.enabled);
 		Input.PressButton("ButtonDown");
 		EngineHost.Run(1);
 		Assert.Equal(6, b1.controledObject.transform.position.y, 1);
-		Go(toby, 10);
+		At(toby, 10);
 		Assert.True(shadow1.enabled);
 		Input.PressButton("ButtonDown");
 		EngineHost.Run(1);
@@ -242,7 +230,7 @@ public class SharedPiecesTests : GameTest
 		b3.positionB = Obj("B3", 20, 6);
 		b3.controledOBJ = Obj("lift3", 20, 2);
 		b3.speed = 5;
-		Go(toby, 20);
+		At(toby, 20);
 		Input.PressButton("ButtonDown");
 		EngineHost.Run(1);
 		Assert.Equal(2, b3.controledOBJ.transform.position.y, 1);
@@ -268,19 +256,19 @@ public class SharedPiecesTests : GameTest
 		var audio = Zone(Add<Trigger_Audio>("zone3", 20));
 		audio.gameObject.AddComponent<AudioSource>();
 		audio.playOnce = true;
-		Go(toby, 0, 0.4f);
+		At(toby, 0, 0, 0.4f);
 		Assert.Equal(0, door.position.y);
 		Assert.Equal(0, Played(mt1));
 		EngineHost.Run(0.2f);
-		Go(toby, -5);
-		Go(toby, 0, 0.6f);
+		At(toby, -5);
+		At(toby, 0, 0, 0.6f);
 		Assert.Equal(4.2f, door.position.y, 3);
 		Assert.Equal(1, Played(mt1));
-		for (int i = 0; i < 2; i++) { Go(arrow, 10); Go(arrow, -5); }
+		for (int i = 0; i < 2; i++) { At(arrow, 10); At(arrow, -5); }
 		EngineHost.Run(1);
 		Assert.Equal(6.3f, door.position.y, 3);
 		Assert.Equal(8, cam.orthographicSize, 1);
-		for (int i = 0; i < 2; i++) { Go(toby, 20); Go(toby, -5); }
+		for (int i = 0; i < 2; i++) { At(toby, 20); At(toby, -5); }
 		Assert.Equal(1, Played(audio));
 	}
 
@@ -318,12 +306,12 @@ public class SharedPiecesTests : GameTest
 		exit.objectsToSendMessage = new[] { door.gameObject };
 		EngineHost.Run(1.3f);
 		Assert.Equal(0, GUI.color.a);
-		Go(toby, 0, 1);
+		At(toby, 0, 0, 1);
 		Assert.Equal(1, GUI.color.a);
 		Assert.InRange(music.volume, 0.84f, 0.86f);
 		Assert.Equal(0, PlayerPrefs.GetInt("changePositionAfterLoad"));
-		Go(toby, -5);
-		Go(toby, 0);
+		At(toby, -5);
+		At(toby, 0);
 		Assert.Equal(2.1f, door.position.y, 3);
 		EngineHost.Run(0.5f);
 		Assert.Equal("Level_05", Application.loadedLevelName);
@@ -367,7 +355,7 @@ public class SharedPiecesTests : GameTest
 		SaveCreature saved = Creature(3, 10), creature = Creature(5, 0);
 		EngineHost.Tick();
 		Assert.False(saved.gameObject.activeSelf);
-		Go(toby, 0);
+		At(toby, 0);
 		Assert.True(creature.GetComponent<Animator>().GetBool("rescue"));
 		Assert.Equal(1, PlayerPrefs.GetInt("creature5"));
 		Assert.True(gui.creaturesGUI.activeSelf);
