@@ -73,24 +73,24 @@ namespace UnityEngine
 
 		static bool Overlap(Collider2D a, Collider2D b)
 		{
-			if (a.radius2 >= 0 && b.radius2 >= 0) return (a.center - b.center).magnitude < a.radius2 + b.radius2;
-			if (a.radius2 >= 0) return CircleBox(a.center, a.radius2, b);
-			if (b.radius2 >= 0) return CircleBox(b.center, b.radius2, a);
+			if (a.radius2 >= 0) return Touches(b, a.center, a.radius2);
+			if (b.radius2 >= 0) return Touches(a, b.center, b.radius2);
 			Vector2 d = a.center - b.center;
 			return Math.Abs(d.x) < a.half.x + b.half.x && Math.Abs(d.y) < a.half.y + b.half.y;
 		}
 
-		static bool CircleBox(Vector2 p, float r, Collider2D box)
+		/// <summary>Whether the collider overlaps the circle of radius r around p.</summary>
+		static bool Touches(Collider2D col, Vector2 p, float r)
 		{
-			Vector2 c = box.center, h = box.half;
+			if (col.radius2 >= 0) return (col.center - p).magnitude < r + col.radius2;
+			Vector2 c = col.center, h = col.half;
 			var nearest = new Vector2(Mathf.Clamp(p.x, c.x - h.x, c.x + h.x), Mathf.Clamp(p.y, c.y - h.y, c.y + h.y));
 			return (p - nearest).magnitude < r;
 		}
 
 		public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask)
 		{
-			return Live().FirstOrDefault(c => (layerMask & 1 << c.gameObject.layer) != 0 && (c.radius2 >= 0
-				? (c.center - point).magnitude < radius + c.radius2 : CircleBox(point, radius, c)));
+			return Live().FirstOrDefault(c => (layerMask & 1 << c.gameObject.layer) != 0 && Touches(c, point, radius));
 		}
 
 		public static Collider2D OverlapPoint(Vector2 point)
