@@ -17,9 +17,9 @@ public class Fading : MonoBehaviour {
 	}
 	
 	void OnGUI(){
-		// OnGUI can run several times per frame, so the fade may go faster than fadeSpeed per
-		// second.
-		alpha += fadeDir * fadeSpeed * Time.deltaTime;
+		// OnGUI can run several times per frame, so the fade steps on the repaint event alone.
+		if (Event.current.type == EventType.Repaint)
+			alpha += fadeDir * fadeSpeed * Time.deltaTime;
 		alpha = Mathf.Clamp01 (alpha);
 		GUI.color = new Color (GUI.color.r, GUI.color.g, GUI.color.b, alpha);
 		// Drawn in front of other GUI elements.

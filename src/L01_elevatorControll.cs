@@ -37,6 +37,7 @@ public class L01_elevatorControll : MonoBehaviour
         {
             isElevatorUp = !isElevatorUp;
             actualPositionObject = posB;
+            CancelInvoke("SwitchToPosB");
             Invoke("SwitchToPosB", delay);
         }
         else

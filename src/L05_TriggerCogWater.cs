@@ -11,7 +11,7 @@ public class L05_TriggerCogWater : MonoBehaviour
 	    {
             // Each cog that enters shifts the object by dist along its up direction, and several
             // cogs add up.
-            transform.Translate(transform.up * dist);
+            transform.Translate(Vector3.up * dist);
         }
 	}
 	

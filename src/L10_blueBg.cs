@@ -33,6 +33,7 @@ public class L10_blueBg : MonoBehaviour {
 	}
 	public void Fade ()
 	{
+		CancelInvoke ("FadeFalse");
 		if (!isVisible) {
 			// The lerp stops after 2 / fadeSpeed + 1 seconds. With fadeSpeed 1 that is 3 s,
 			// leaving roughly 5% of the colour gap.

@@ -74,9 +74,9 @@ public class L18_puzzleShowController : MonoBehaviour {
 			
 			if (puzzle != null) {
 				puzzle.localPosition = posA.localPosition;
-				toby.enabled = true;
-				tobyAudio.enabled = true;
 			}
+			toby.enabled = true;
+			tobyAudio.enabled = true;
 		}
 	}
 

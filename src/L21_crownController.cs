@@ -50,6 +50,8 @@ public class L21_crownController : MonoBehaviour {
 
 	void TakeCrown () {
 		print ("takeCrown");
+		// The crown is taken once: Update stops, and the cutscene's Invoke still runs.
+		enabled = false;
 		Invoke ("RunSecondCutscene", 1f);
 		gameObject.GetComponent<SpriteRenderer> ().enabled = false;
 		tobysCrown.SetActive (true);

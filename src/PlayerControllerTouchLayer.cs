@@ -164,8 +164,8 @@ public class PlayerControllerTouchLayer : MonoBehaviour {
 		
 		//After PLayer touch ground 
 		if (grounded) {
-			// Allows a jump for 0.4 s after leaving the ground, unless the timer restarts on
-			// landing.
+			// Allows a jump for 0.4 s after leaving the ground; landing cancels a pending timer.
+			CancelInvoke ("IsAbleToJumpFalse");
 			IsAbleToJumpTrue();
 		} else if(isAbleToJump && !grounded && !IsInvoking("IsAbleToJumpFalse") ){
 			Invoke ("IsAbleToJumpFalse", .4f);

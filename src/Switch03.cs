@@ -36,7 +36,7 @@ public class Switch03 : MonoBehaviour {
 		player = Rewired.ReInput.players.GetPlayer(playerId);
 
 		if( _GM == null) {
-			GameObject.Find("_GM");
+			_GM = GameObject.Find("_GM");
 		}
 
 		// The touch mode is read once, so a later change to the setting does not affect this

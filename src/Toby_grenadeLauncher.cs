@@ -22,9 +22,7 @@ public class toby_grenadeLauncher : MonoBehaviour {
 		if (Input.GetButtonDown("USE")){
 			ThrowGrenade();
 
-		}
-		
-		if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonDown("USE")){
+		} else if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonDown("USE")){
 			ThrowGrenade();
 			
 		}

@@ -11,7 +11,7 @@ public class TriggerAchievement : MonoBehaviour {
 
 	void Awake () {
 		
-		gamecenterController = GameObject.Find("GamecenterController").GetComponent<GamecenterController>();
+		gamecenterController = GameObject.Find("GamecenterController")?.GetComponent<GamecenterController>();
 		
 		if(gamecenterController == null) {
 			Debug.LogError("No GamecenterController found!");

@@ -1,5 +1,5 @@
 // Stand-in for Unity's rendering, sound and animation components (Camera, Renderer, SpriteRenderer,
-// GUI, Gizmos, AudioSource, AudioListener, Animator, ParticleSystem, ParticleEmitter): they keep
+// GUI, Event, Gizmos, AudioSource, AudioListener, Animator, ParticleSystem, ParticleEmitter): they keep
 // values only; nothing is drawn, heard or animated. Not Unity.
 using System.Collections.Generic;
 using System.Linq;
@@ -53,6 +53,11 @@ namespace UnityEngine
 		public static int depth;
 		public static void DrawTexture(Rect position, Texture image) { }
 	}
+
+	/// <summary>The event OnGUI handles: the host calls OnGUI once a frame, as the repaint.</summary>
+	public class Event { public static Event current = new Event(); public EventType type = EventType.Repaint; }
+
+	public enum EventType { Repaint }
 
 	public static class Gizmos
 	{

@@ -42,6 +42,13 @@ public class Levels18to21Tests : GameTest
 		toby.transform.position = Vector3.zero;
 		EngineHost.Tick();
 		Assert.True(toby.enabled);
+		// With no puzzle transform set, leaving still gives the player back.
+		(show.puzzle, show.PuzzlePanel.isCombinationOK) = (null, false);
+		At(toby.gameObject, -5);
+		At(toby.gameObject, 0);
+		Assert.False(toby.enabled);
+		At(toby.gameObject, -5);
+		Assert.True(toby.enabled && Anim(toby).GetComponent<AudioSource>().enabled);
 	}
 
 	[Fact]
@@ -215,8 +222,13 @@ public class Levels18to21Tests : GameTest
 		EngineHost.Tick();
 		Assert.False(crown.GetComponent<SpriteRenderer>().enabled || crown.pakaHintRing.activeSelf || crown.crownHintRing.activeSelf || crown.pakaController.isPakaActive);
 		Assert.True(crown.tobysCrown.activeSelf && toby.enabled);
+		// A second Use in the zone takes nothing more: the cutscene runs once.
+		Pad.PressButton("Use");
+		EngineHost.Tick();
 		EngineHost.Run(1f);
 		Assert.False(toby.enabled);
+		EngineHost.Run(2f);
+		Assert.Single(crown.cutsceneController.GetComponent<AudioSource>().played);
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityStandardAssets.CrossPlatformInput;
 using Xunit;
 
 public class PlayerCameraTests : GameTest
@@ -159,9 +160,12 @@ public class PlayerCameraTests : GameTest
 		var box = Add<bomberman_boxDestroyer>("box");
 		box.gameObject.AddComponent<BoxCollider2D>();
 		Pad.SetAxis("Move Horizontal", -1); EngineHost.Tick();
-		Input.PressButton("USE"); EngineHost.Tick();
+		// A standalone build's CrossPlatformInputManager reads the same USE key: one grenade a press.
+		Input.PressButton("USE"); CrossPlatformInputManager.SetButtonDown("USE"); EngineHost.Tick();
 		Pad.SetAxis("Move Horizontal", 0);
 		var g = GameObject.Find("grenade(Clone)").GetComponent<Rigidbody2D>();
+		g.name = "thrown";
+		Assert.Null(GameObject.Find("grenade(Clone)"));
 		Assert.Equal(new Vector2(-5, 6), g.velocity);
 		Assert.Equal(3f, g.GetComponent<GrenadeController>().explodeDelay);
 		g.velocity = Vector2.zero; // it lands by the box (no gravity in the stand-in)
