@@ -38,7 +38,7 @@ public class MenuBoredTimer : MonoBehaviour {
 
 		
 		//random animations BORED
-		if (boredTimer <(float)(0)){
+		if (boredTimer <0){
 			if(bored2){
 				anim.SetTrigger("Bored2");
 				bored2 =false;

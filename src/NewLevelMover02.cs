@@ -40,7 +40,7 @@ public class NewLevelMover02 : MonoBehaviour {
 			if(other.name=="toby"){
 				isMovingToNextLevel = true;
 				// The guard clears just before the load, so entries during the fade are ignored.
-				Invoke ("IsMovingToNextLevelFalse", delay - (float) (0.01));
+				Invoke ("IsMovingToNextLevelFalse", delay - 0.01f);
 				MoveToNextLevel();
 				
 				// Messages are sent only when both arrays have the same length.
@@ -64,7 +64,7 @@ public class NewLevelMover02 : MonoBehaviour {
 	void FadeMusic(){
 			// Fades at 0.15 per second. With the 1.5 s default delay, volume 1 drops only to about
 			// 0.78 before the load.
-			music.volume = Mathf.MoveTowards(music.volume,(float)(0),Time.deltaTime * .15f);
+			music.volume = Mathf.MoveTowards(music.volume,0,Time.deltaTime * .15f);
 	}
 
 	

@@ -78,7 +78,7 @@ public class PlayerControllerTouchLayer : MonoBehaviour {
 		//Set origin cameraFollow position
 		targetForCameraFollow = this.transform.Find("cameraTobyFollowObject");
 		// Rest offset of the camera target, lerped back to each step after the landing dip.
-		origTargetForCamFollowPos = (Vector2) targetForCameraFollow.localPosition;
+		origTargetForCamFollowPos = targetForCameraFollow.localPosition;
 		// Clears the shared near-button flag after 1 s so Use works after a level load.
 		Invoke ("IsPlayerAroundAnyObjectFalse", 1f);
 		
@@ -354,7 +354,7 @@ public class PlayerControllerTouchLayer : MonoBehaviour {
 	
 		
 		//random animations BORED
-		if (boredTimer <(float)(0)){
+		if (boredTimer <0){
 			if(bored2){
 				anim.SetTrigger("Bored2");
 				bored2 =false;

@@ -27,7 +27,7 @@ public class SaveCreature : MonoBehaviour {
 		if(toby==null)
 			toby = GameObject.Find("toby");
 		if(part_rescue == null)
-			part_rescue = ((Transform)transform.parent.parent.Find("particle_rescue")).GetComponent<ParticleSystem>();
+			part_rescue = transform.parent.parent.Find("particle_rescue").GetComponent<ParticleSystem>();
 		savedCreatures = GameObject.Find("SavedCreatures").GetComponent<GUI_SavedCreatures>();
 	}
 	
