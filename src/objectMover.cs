@@ -15,7 +15,6 @@ void Start()
 
 void Update()
 {
-Transform transform = gameObject.transform;
 // Translate works in local space; moveDirection × speed is distance per second.
 transform.Translate(moveDirection * this.speed * Time.deltaTime);
 }
