@@ -88,16 +88,16 @@ public class SaveLoadController : MonoBehaviour {
 				int deaths = PlayerPrefs.GetInt("deaths");
 				deathsText.text = ""+deaths;
 
-				int deathsInAllLevels = 0;
+				int savedCreatureCount = 0;
 				// Sums the "creature1" to "creature26" keys. Missing keys count as 0, so the total
 				// is the sum of the stored values, e.g. 1 + 0 + 1 = 2.
 				for (int i = 0; i < 26; i++) { // number of saved creatures
 					int iTemp = i+1;
-					deathsInAllLevels += PlayerPrefs.GetInt("creature"+iTemp);
+					savedCreatureCount += PlayerPrefs.GetInt("creature"+iTemp);
 				}
 
-				print("savedCreatureCount = " + deathsInAllLevels);
-				CreaturesSavedText.text = ""+deathsInAllLevels;
+				print("savedCreatureCount = " + savedCreatureCount);
+				CreaturesSavedText.text = ""+savedCreatureCount;
 
 			}
 		}
