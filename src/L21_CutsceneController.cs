@@ -69,8 +69,8 @@ public class L21_CutsceneController : MonoBehaviour {
 		FadeOut ();
 		// Moving the player and raising the invisible walls happen while the screen is faded out,
 		// before the fade in at 1.5 s.
-		Invoke ("MoveTobyToPos1", (1f));
-		Invoke ("InvisibleWallsOn", (1.2f));
+		Invoke ("MoveTobyToPos1", 1f);
+		Invoke ("InvisibleWallsOn", 1.2f);
 		Invoke ("KingAnimCrown", 1.25f);
 
 		Invoke ("ChangeCamSizeTo2", 1.25f);
@@ -92,7 +92,7 @@ public class L21_CutsceneController : MonoBehaviour {
 		print ("run second cutscene");
 		TurnControlsOff ();
 		Invoke ("FadeOut", 0.1f);
-		Invoke ("MoveTobyToPos2", (0.6f));
+		Invoke ("MoveTobyToPos2", 0.6f);
 		Invoke ("FadeIn", 1.4f);
 
 		// KingAnimLaughs schedules PlayKingDies 2 s later, so clips start at 2, 4, 11.5 and 13 s,
@@ -110,7 +110,7 @@ public class L21_CutsceneController : MonoBehaviour {
 		print ("run third cutscene");
 		TurnControlsOff ();
 		Invoke ("FadeOut", 0.2f);
-		Invoke ("MoveTobyToPos2", (0.6f));
+		Invoke ("MoveTobyToPos2", 0.6f);
 		towerDustParticles.SetActive (false);
 		towerSmokeParticles.SetActive (false);
 		Invoke ("FadeIn", 1.2f);
