@@ -1,6 +1,4 @@
 using UnityEngine;
-using System;
-using System.Collections.Generic;
 
 /// <summary>
 /// Dev level button; the GameObject's own name chooses the scene to load.
@@ -22,9 +20,6 @@ public class __DevScene_buttonClick : MonoBehaviour {
 	void PlayPushAnimation() {
 		anim.SetTrigger("Push");
 	}
-
-
-	static Dictionary<String,int> wm;
 
 
 	void LoadNewScene() {
