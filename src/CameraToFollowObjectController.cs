@@ -20,7 +20,7 @@ public class CameraToFollowObjectController : MonoBehaviour {
 	void Start () {
 		// The gyro stays off for the first 5 seconds, then GyroOn enables it.
 		Input.gyro.enabled = false;
-		Invoke("GyroOn",(5));
+		Invoke("GyroOn",5);
 	}
 	
 	// Update is called once per frame

@@ -21,7 +21,7 @@ public class L21_evilTobyEndController : MonoBehaviour {
 			evilTobyControl.moveSpeed = -2;
 			evilTobyControl.moving = true;
 			evilTobyControl.anim.SetBool ("run2", true);
-			Invoke ("StopMoving", (3.5f));
+			Invoke ("StopMoving", 3.5f);
 			Invoke ("StartGoodEndIdle", 5);
 			
 			
@@ -29,7 +29,7 @@ public class L21_evilTobyEndController : MonoBehaviour {
 			evilTobyControl2.moveSpeed = -1.5f;
 			evilTobyControl2.moving = true;
 			evilTobyControl2.anim.SetBool ("run2", true);
-			Invoke ("StopMoving2", (5.1f));
+			Invoke ("StopMoving2", 5.1f);
 			Invoke ("StartGoodEndIdle2", 6f);
 			
 			
@@ -37,34 +37,34 @@ public class L21_evilTobyEndController : MonoBehaviour {
 			evilTobyControl3.moveSpeed = 2.2f;
 			evilTobyControl3.moving = true;
 			evilTobyControl3.anim.SetBool ("run2", true);
-			Invoke ("StopMoving3", (2.8f));
-			Invoke ("StartGoodEndIdle3", (4f));
+			Invoke ("StopMoving3", 2.8f);
+			Invoke ("StartGoodEndIdle3", 4f);
 		} else {
 			evilTobyControl.moveSpeed = -2;
 			evilTobyControl.moving = true;
 			evilTobyControl.anim.SetBool ("run2", true);
-			Invoke ("StopMoving", (3.5f));
+			Invoke ("StopMoving", 3.5f);
 			// In this branch the poses start one second later than in the good end: at 6, 7 and 5
 			// s.
-			Invoke ("StartWorshiping", (6f));
+			Invoke ("StartWorshiping", 6f);
 			
 			evilTobyControl2.moveSpeed = -1.5f;
 			evilTobyControl2.moving = true;
 			evilTobyControl2.anim.SetBool ("run2", true);
-			Invoke ("StopMoving2", (5.1f));
-			Invoke ("StartWorshiping2", (7f));
+			Invoke ("StopMoving2", 5.1f);
+			Invoke ("StartWorshiping2", 7f);
 			
 			evilTobyControl3.moveSpeed = 2.2f;
 			evilTobyControl3.moving = true;
 			evilTobyControl3.anim.SetBool ("run2", true);
-			Invoke ("StopMoving3", (2.8f));
-			Invoke ("StartWorshiping3", (5f));
+			Invoke ("StopMoving3", 2.8f);
+			Invoke ("StartWorshiping3", 5f);
 		}
 	}
 
 	void StopMoving () {
 		evilTobyControl.moving = false;
-		Invoke ("StopAnimRun", (0.9f));
+		Invoke ("StopAnimRun", 0.9f);
 	}
 
 	void StopAnimRun () {
@@ -77,7 +77,7 @@ public class L21_evilTobyEndController : MonoBehaviour {
 
 	void StopMoving2 () {
 		evilTobyControl2.moving = false;
-		Invoke ("StopAnimRun2", (0.7f));
+		Invoke ("StopAnimRun2", 0.7f);
 	}
 
 	void StopAnimRun2 () {
@@ -90,7 +90,7 @@ public class L21_evilTobyEndController : MonoBehaviour {
 
 	void StopMoving3 () {
 		evilTobyControl3.moving = false;
-		Invoke ("StopAnimRun3", (0.7f));
+		Invoke ("StopAnimRun3", 0.7f);
 	}
 
 	void StopAnimRun3 () {
